@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Alvovik.Resources;
-using MatrixDll;
 
 namespace Borelii.Kalibrace
 {

@@ -16,7 +16,7 @@ namespace Borelii.Krivky {
     using System.Windows.Forms.DataVisualization.Charting;
     using Alvovik.Resources;
     using Alvovik;
-    using Logging;
+    using Alvovik.Logging;
 
 
     public partial class ucKrivka : UserControl {
