@@ -114,6 +114,7 @@ namespace Borelii.Databaze
             {
                 Identity("ID_Pacient");
             }
+            public PacientRow AddPacientRow(string RC, string Jmeno, string Prijmeni, DateTime DateCreate) { return AddRow(null, RC, Jmeno, Prijmeni, DateCreate); }
             public PacientRow NewPacientRow() { return (PacientRow)NewRow(); }
             public PacientRow FindByID_Pacient(int ID_Pacient) { return (PacientRow)Rows.Find(ID_Pacient); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new PacientRow(builder); }
