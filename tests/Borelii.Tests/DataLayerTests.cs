@@ -31,7 +31,7 @@ namespace Borelii.Tests
 
             Pacient_PacientHodnotyTableAdapter adapter = new Pacient_PacientHodnotyTableAdapter();
             data.Pacient_PacientHodnoty.AddPacient_PacientHodnotyRow(patient.ID_Pacient, calibration, new DateTime(2026, 3, 1), "NEU", 0d, false,
-                "mg/l", "L1", double.NaN, 12.5, double.NaN, double.NaN, double.NaN,
+                "mg/l", "L1", double.NaN, 12.3, double.NaN, double.NaN, double.NaN,
                 "g/l", "S1", double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, false, true, "", "ignored", "ignored", "ignored", DateTime.Today);
             adapter.Update(data);
 
@@ -39,7 +39,7 @@ namespace Borelii.Tests
             adapter.FillByKalibrace(reloaded.Pacient_PacientHodnoty, calibration.ID_Kalibrace);
             dataDataSet.Pacient_PacientHodnotyRow row = reloaded.Pacient_PacientHodnoty.FindByID_PacientID_Kalibrace(1, 1);
             Assert.True(double.IsNaN(row.Likvor_Albumin));
-            Assert.Equal(12.5, row.Likvor_IgG);
+            Assert.Equal(12.3, row.Likvor_IgG);
             Assert.True(row.Dilution_IgM);
             Assert.Equal("Novak", row.Prijmeni);
             Assert.Equal(new DateTime(2026, 1, 2), row.DateCreate);

@@ -22,19 +22,22 @@ namespace Borelii.Tests
 
         /// <summary>
         /// Answers the next modal window of the named type (a program dialog, or "MessageBoxForm"
-        /// for a message box) from a timer that ticks inside its message loop.
+        /// for a message box) from a timer that ticks inside its message loop; after ten seconds
+        /// without one it gives up.
         /// </summary>
         public static void Answer(string type, Action<Form> answer)
         {
             Timer timer = new Timer { Interval = 50 };
+            int ticks = 0;
             timer.Tick += (s, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.GetType().Name == type);
-                if (dialog == null)
+                if (dialog == null && ++ticks < 200)
                     return;
                 timer.Stop();
                 timer.Dispose();
-                answer(dialog);
+                if (dialog != null)
+                    answer(dialog);
             };
             timer.Start();
         }

@@ -12,20 +12,23 @@ namespace Borelii.Extensions
     {
         public static void LoadConfiguration(DataGridView grid, string key)
         {
-            List<string[]> entries = new List<string[]>();
+            SortedList<int, DataGridViewColumn> ordered = new SortedList<int, DataGridViewColumn>();
             foreach (string entry in Settings.GetValue(key, "").Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
-                entries.Add(entry.Split(','));
-            // Display indexes are set in ascending order, so each column lands where it was saved.
-            entries.Sort((a, b) => int.Parse(a[1]).CompareTo(int.Parse(b[1])));
-            foreach (string[] entry in entries)
             {
-                DataGridViewColumn column = grid.Columns[entry[0]];
+                string[] value = entry.Split(',');
+                DataGridViewColumn column = grid.Columns[value[0]];
                 if (column == null)
                     continue;
-                column.DisplayIndex = int.Parse(entry[1]);
-                column.Width = int.Parse(entry[2]);
-                column.Visible = bool.Parse(entry[3]);
+                column.Width = int.Parse(value[2]);
+                column.Visible = bool.Parse(value[3]);
+                ordered[int.Parse(value[1])] = column;
             }
+            // The columns are added again in the saved display order; setting DisplayIndex one
+            // column at a time does not give the same order on Mono.
+            if (ordered.Count != grid.Columns.Count)
+                return;
+            grid.Columns.Clear();
+            grid.Columns.AddRange(new List<DataGridViewColumn>(ordered.Values).ToArray());
         }
 
         public static void SaveConfiguration(DataGridView grid, string key)
