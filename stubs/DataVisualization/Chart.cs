@@ -176,9 +176,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             if (plot.Width < 2 || plot.Height < 2) return;
 
             bool logX = area.AxisX.IsLogarithmic;
-            bool logY = area.AxisY.IsLogarithmic;
 
-            // Value ranges over all drawable points (log10 values on a log axis).
+            // Value ranges over all drawable points (log10 X values on a log axis).
             double xMin = double.PositiveInfinity, xMax = double.NegativeInfinity;
             double yMin = double.PositiveInfinity, yMax = double.NegativeInfinity;
             foreach (Series s in Series)
@@ -186,17 +185,17 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 foreach (DataPoint p in s.Points)
                 {
                     double x, y;
-                    if (!Project(p, logX, logY, out x, out y)) continue;
+                    if (!Project(p, logX, out x, out y)) continue;
                     xMin = Math.Min(xMin, x); xMax = Math.Max(xMax, x);
                     yMin = Math.Min(yMin, y); yMax = Math.Max(yMax, y);
                 }
             }
             if (double.IsInfinity(xMin) || double.IsInfinity(yMin)) { xMin = yMin = 0; xMax = yMax = 1; }
             ApplyMinimum(area.AxisX, logX, ref xMin, ref xMax);
-            ApplyMinimum(area.AxisY, logY, ref yMin, ref yMax);
+            ApplyMinimum(area.AxisY, false, ref yMin, ref yMax);
 
             area.AxisX.SetMapping(plot.Left, plot.Right, xMin, xMax, logX);
-            area.AxisY.SetMapping(plot.Bottom, plot.Top, yMin, yMax, logY);
+            area.AxisY.SetMapping(plot.Bottom, plot.Top, yMin, yMax, false);
 
             // Axes: X along the bottom, Y along the left.
             g.DrawLine(Pens.Black, plot.Left, plot.Bottom, plot.Right, plot.Bottom);
@@ -216,7 +215,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     foreach (DataPoint p in s.Points)
                     {
                         double x, y;
-                        if (!Project(p, logX, logY, out x, out y)) continue;
+                        if (!Project(p, logX, out x, out y)) continue;
                         pts.Add(new PointF(Clamp(area.AxisX.ToPixel(x)), Clamp(area.AxisY.ToPixel(y))));
                     }
                     if (s.ChartType == SeriesChartType.Spline)
@@ -241,14 +240,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
 
         /// <summary>
-        /// The point's X and first Y, as log10 on a log axis; false when it cannot be drawn.
+        /// The point's X (log10 on a log axis) and first Y; false when it cannot be drawn.
         /// </summary>
-        private static bool Project(DataPoint p, bool logX, bool logY, out double x, out double y)
+        private static bool Project(DataPoint p, bool logX, out double x, out double y)
         {
             x = p.XValue;
             y = (p.YValues != null && p.YValues.Length > 0) ? p.YValues[0] : double.NaN;
             if (logX) { if (x <= 0) return false; x = Math.Log10(x); }
-            if (logY) { if (y <= 0) return false; y = Math.Log10(y); }
             return !double.IsNaN(x) && !double.IsInfinity(x) && !double.IsNaN(y) && !double.IsInfinity(y);
         }
 

@@ -260,6 +260,30 @@ namespace Borelii.Tests
         }
 
         [Fact]
+        public void SolveCapsAtTheCurveTopMultipliesDilutedSamplesAndGatesTheIndex()
+        {
+            SolveCurves();
+            AddPatient("1", "Jan", "Novak");
+            Select(0);
+            EnterValues("7.5");
+            Type("tLikvorIgGA450", "2.5");
+            Type("tLikvorIgM", "0.3");
+            F<CheckBox>("chkIgGNextDilution").Checked = true;
+            Click("btnSolve");
+
+            Assert.Equal("1000.00", F<TextBox>("textBox1").Text);
+            Assert.Equal("275.26", F<TextBox>("textBox3").Text);
+            Assert.Equal("3.00", F<TextBox>("textBox5").Text);
+            Assert.Equal("71.94", F<TextBox>("textBox7").Text);
+            Assert.Equal("5.64", F<TextBox>("textBox9").Text);
+            Assert.Equal("23.98", F<TextBox>("textBox11").Text);
+            Assert.Equal("35.98", F<TextBox>("textBox2").Text);
+            Assert.Equal("1.79", F<TextBox>("textBox10").Text);
+            Assert.Equal("", F<TextBox>("textBox12").Text);
+            Assert.Equal("Not determined (negative value)", F<Label>("lblAI_IgM_Result").Text);
+        }
+
+        [Fact]
         public void SolveAllSolvesEveryPatient()
         {
             SolveCurves();
