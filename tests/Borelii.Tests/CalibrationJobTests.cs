@@ -140,6 +140,17 @@ namespace Borelii.Tests
             Type("tSerumIgMA450", "0.8");
         }
 
+        /// <summary>
+        /// Solves both curves and assigns a patient with the values of EnterValues, selected.
+        /// </summary>
+        private void AddSolvablePatient(string rc, string qalb)
+        {
+            SolveCurves();
+            AddPatient(rc, "Jan", "Novak");
+            Select(0);
+            EnterValues(qalb);
+        }
+
         private dataDataSet Reload()
         {
             dataDataSet data = new dataDataSet();
@@ -236,10 +247,7 @@ namespace Borelii.Tests
         [Fact]
         public void SolveShowsResultsWithVerdictBandAndQalbMismatch()
         {
-            SolveCurves();
-            AddPatient("1", "Jan", "Novak");
-            Select(0);
-            EnterValues("9");
+            AddSolvablePatient("1", "9");
             Click("btnSolve");
 
             Assert.Equal("35.98", F<TextBox>("textBox1").Text);
@@ -262,10 +270,7 @@ namespace Borelii.Tests
         [Fact]
         public void SolveCapsAtTheCurveTopMultipliesDilutedSamplesAndGatesTheIndex()
         {
-            SolveCurves();
-            AddPatient("1", "Jan", "Novak");
-            Select(0);
-            EnterValues("7.5");
+            AddSolvablePatient("1", "7.5");
             Type("tLikvorIgGA450", "2.5");
             Type("tLikvorIgM", "0.3");
             F<CheckBox>("chkIgGNextDilution").Checked = true;
@@ -315,10 +320,7 @@ namespace Borelii.Tests
         [Fact]
         public void PatientReportIsFilledIn()
         {
-            SolveCurves();
-            AddPatient("800101/1234", "Jan", "Novak");
-            Select(0);
-            EnterValues("7.5");
+            AddSolvablePatient("800101/1234", "7.5");
             Type("tb_CUTOFFIgG", "0.75");
             Click("btnSolveIgG");
             Click("btnSolve");
@@ -350,10 +352,7 @@ namespace Borelii.Tests
         [Fact]
         public void ExportWritesTheCsvFileChosenInTheDialog()
         {
-            SolveCurves();
-            AddPatient("1", "Jan", "Novak");
-            Select(0);
-            EnterValues("7.5");
+            AddSolvablePatient("1", "7.5");
             Click("btnSolve");
 
             string folder = Path.Combine(Path.GetTempPath(), "borelii-export-" + Guid.NewGuid().ToString("N"));

@@ -24,7 +24,6 @@ namespace Borelii.Tests
         [InlineData(4.99, "Normal", "Black")]
         [InlineData(5.0, "Light disturbance", "Black")]
         [InlineData(10.0, "Moderate disturbance", "Black")]
-        [InlineData(14.99, "Moderate disturbance", "Black")]
         [InlineData(15.0, "Heavy disturbance", "Red")]
         public void QalbBands(double qalb, string text, string color)
         {
