@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using Alvovik.Resources;
 using Borelii.CSV;
 using Borelii.Databaze;
 using Borelii.Databaze.dataDataSetTableAdapters;
@@ -17,6 +18,7 @@ namespace Borelii.Tests
         public RuleTests()
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            ResourcesMan.LoadTranslation(Settings.ApplicationLanguage);
         }
 
         [Theory]
