@@ -97,6 +97,8 @@ namespace Borelii.Tests
 
             TestSupport.Call(curve, "panel1_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 150, 100, 0));
             Assert.True(Count(Paint(curve), Red) > 20);
+            Assert.Equal(StringAlignment.Near, StringFormat.GenericTypographic.Alignment);
+            Assert.Equal(StringAlignment.Near, StringFormat.GenericTypographic.LineAlignment);
         }
 
         [Fact]

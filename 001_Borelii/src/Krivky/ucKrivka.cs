@@ -172,7 +172,7 @@ namespace Borelii.Krivky {
                 // x=100 stops it in logarithmic mode, because Log10 of a non-positive y has no
                 // real value.
                 if ((logaritmic && maxY < 0) || minY < 0) {
-                    StringFormat sf = StringFormat.GenericTypographic;
+                    StringFormat sf = new StringFormat(StringFormat.GenericTypographic);
                     sf.Alignment = StringAlignment.Center;
                     sf.LineAlignment = StringAlignment.Center;
                     e.Graphics.DrawString(ResourcesMan.GetResource("Resource.strFunctionCanNotBeDisplayed"), this.Font, Brushes.Red, (zacatekX + konecX) / 2, (konecY + zacatekY) / 2, sf);
@@ -220,7 +220,7 @@ namespace Borelii.Krivky {
                 // Ticks and their labels are drawn only when at least two samples exist.
                 if (vykres.Count > 1) {
                     //Отметки на оси x
-                    StringFormat sf = StringFormat.GenericTypographic;
+                    StringFormat sf = new StringFormat(StringFormat.GenericTypographic);
                     sf.Alignment = StringAlignment.Center;
                     sf.LineAlignment = StringAlignment.Near;
                     e.Graphics.DrawString(minX.ToString("0.00###"), this.Font, Brushes.Black, zacatekX, konecY + schodek, sf);
@@ -232,7 +232,7 @@ namespace Borelii.Krivky {
                     e.Graphics.DrawLine(Pens.Black, konecX, konecY - pulSchodek, konecX, konecY + pulSchodek);
                     e.Graphics.DrawLine(Pens.Black, (zacatekX + konecX) / 2, konecY - pulSchodek, (zacatekX + konecX) / 2, konecY + pulSchodek);
                     //Отметки на оси y
-                    sf = StringFormat.GenericTypographic;
+                    sf = new StringFormat(StringFormat.GenericTypographic);
                     sf.Alignment = StringAlignment.Far;
                     sf.LineAlignment = StringAlignment.Center;
                     e.Graphics.DrawString(minY.ToString("0.00###"), this.Font, Brushes.Black, zacatekX - schodek, konecY, sf);
@@ -311,7 +311,7 @@ namespace Borelii.Krivky {
                     e.Graphics.DrawLines(Pens.Blue, vykresGraph);
                 }
                 catch {
-                    StringFormat sf = StringFormat.GenericTypographic;
+                    StringFormat sf = new StringFormat(StringFormat.GenericTypographic);
                     sf.Alignment = StringAlignment.Center;
                     sf.LineAlignment = StringAlignment.Center;
                     e.Graphics.DrawString(ResourcesMan.GetResource("Resource.strFunctionCanNotBeDisplayed"), this.Font, Brushes.Red, (zacatekX + konecX) / 2, (konecY + zacatekY) / 2, sf);
@@ -345,7 +345,7 @@ namespace Borelii.Krivky {
 
                 if (pMouse != Point.Empty) {
                     try {
-                        StringFormat sf = StringFormat.GenericTypographic;
+                        StringFormat sf = new StringFormat(StringFormat.GenericTypographic);
                         sf.Alignment = StringAlignment.Center;
                         sf.LineAlignment = StringAlignment.Far;
                         // The clicked column maps directly to a sample index. Clicks left of the
