@@ -217,8 +217,9 @@ namespace Borelii.Tests
             Click("toolStripButton3");
             Assert.Equal(1, Reload().Pacient_PacientHodnoty.Count);
 
-            TestSupport.AnswerMessage(DialogResult.Yes);
+            Func<string> question = TestSupport.AnswerMessage(DialogResult.Yes);
             Click("toolStripButton3");
+            Assert.Contains("'Novak Jan'?", question());
             Assert.Equal(0, F<DataGridView>("dg_Pacienti").Rows.Count);
             Assert.Equal(0, Reload().Pacient_PacientHodnoty.Count);
         }

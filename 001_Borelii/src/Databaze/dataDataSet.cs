@@ -282,6 +282,8 @@ namespace Borelii.Databaze
             public string Prijmeni { get { return (string)this["Prijmeni"]; } set { this["Prijmeni"] = value; } }
             public DateTime DateCreate { get { return (DateTime)this["DateCreate"]; } set { this["DateCreate"] = value; } }
             public KalibraceRow KalibraceRow { get { return (KalibraceRow)GetParentRow("FK_Kalibrace_Pacient_PacientHodnoty"); } }
+
+            public override string ToString() { return Prijmeni + " " + Jmeno; }
         }
 
         public partial class HodnotyVysledekRow : DataRow
