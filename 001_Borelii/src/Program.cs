@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Alvovik.Logging;
 using Borelii.Databaze;
 using Borelii.Databaze.dataDataSetTableAdapters;
 using Borelii.Kalibrace;
@@ -26,6 +27,11 @@ namespace Borelii
                 new KalibraceTableAdapter().Update(row);
                 id = row.ID_Kalibrace;
             }
+            Application.ThreadException += (sender, e) =>
+            {
+                Log.WriteException(e.Exception);
+                MessageBox.Show(e.Exception.Message, e.Exception.Source);
+            };
             Application.Run(new Calibrations3 { CalibrationID = id });
         }
     }

@@ -22,11 +22,21 @@ namespace Borelii.Tests
             TestSupport.FreshDatabase();
             MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             List<int> opened = new List<int>();
+            Func<string> message = null;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Calibrations3 window in Application.OpenForms.OfType<Calibrations3>().ToArray())
                 {
+                    // An exception in an event handler (a report that cannot be opened) is shown,
+                    // and the window stays open.
+                    if (message == null)
+                    {
+                        message = TestSupport.AnswerMessage(DialogResult.OK);
+                        Application.OnThreadException(new InvalidOperationException("Access denied"));
+                    }
+                    if (message() == null)
+                        return;
                     opened.Add(window.CalibrationID);
                     window.Close();
                 }
@@ -37,6 +47,7 @@ namespace Borelii.Tests
             timer.Dispose();
 
             Assert.Equal(new[] { 1, 1 }, opened);
+            Assert.Contains("Access denied", message());
             dataDataSet data = new dataDataSet();
             new KalibraceTableAdapter().FillByKalibrace(data.Kalibrace, 1);
             Assert.Equal(DateTime.Today, data.Kalibrace[0].Datum);
