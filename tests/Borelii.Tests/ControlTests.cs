@@ -157,12 +157,18 @@ namespace Borelii.Tests
             using (EditKonstanty_List editor = new EditKonstanty_List(TypTable.IgM))
             {
                 editor.Show();
-                System.Data.DataTable table = (System.Data.DataTable)((DataGridView)editor.Controls["dataGridView1"]).DataSource;
-                table.Rows.Add(null, -0.0001, 0.03, 0.05, 0.3, 0.8, 1.0, 2.0);
-                table.Rows.Add(null, 1d, 1d, 1d, 0.3, 0.8, 1.0, 2.0);
+                DataGridView grid = (DataGridView)editor.Controls["dataGridView1"];
+                foreach (double[] values in new[] { new[] { -0.0001, 0.03, 0.05, 0.3, 0.8, 1.0, 2.0 }, new[] { 1d, 1d, 1d, 0.3, 0.8, 1.0, 2.0 } })
+                {
+                    ((Button)editor.Controls["buttonAdd"]).PerformClick();
+                    for (int i = 0; i < values.Length; i++)
+                        grid.CurrentRow.Cells[grid.CurrentCell.ColumnIndex + i].Value = values[i];
+                }
+                Assert.True(grid.Columns["ID"].ReadOnly);
                 ((Button)editor.Controls["buttonSave"]).PerformClick();
-                table.Rows[0]["KoefC"] = 0.06;
-                table.Rows[1].Delete();
+                grid.Rows[0].Cells["KoefC"].Value = 0.06;
+                grid.CurrentCell = grid.Rows[1].Cells["KoefA"];
+                ((Button)editor.Controls["buttonDelete"]).PerformClick();
                 ((Button)editor.Controls["buttonSave"]).PerformClick();
             }
 
