@@ -109,10 +109,10 @@ namespace Alvovik.Resources
 
             string langName = null;
 
-            // Keeps the text after the first '-': "Nederlands-nl" gives "nl". With no '-', IndexOf
-            // returns -1 and the whole key is kept. A display name that itself contains '-' leaves
-            // part of the name in the code.
-            key = key.Substring(key.IndexOf('-') + 1);
+            // Keeps the text after the last '-': "Nederlands-nl" gives "nl", and so does a display
+            // name that itself contains '-'. With no '-', LastIndexOf returns -1 and the whole key
+            // is kept.
+            key = key.Substring(key.LastIndexOf('-') + 1);
             // This is set before any file is found, so it changes even when no file matches.
             currentLanguage = key;
 
@@ -177,8 +177,10 @@ namespace Alvovik.Resources
                 }
             }
 
-            // This is raised even when no file matched; langName is then null, so listeners
-            // receive "-nl".
+            // With no matching file nothing is announced and the call reports failure.
+            if (langName == null)
+                return false;
+
             if (NewTranslationEvent != null)
                 NewTranslationEvent(langName + "-" + key);
 

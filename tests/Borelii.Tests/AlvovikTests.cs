@@ -12,16 +12,16 @@ namespace Borelii.Tests
         public void TranslationIsListedLoadedAndLookedUp()
         {
             string file = Path.Combine(ResourcesMan.GetTranslationDirectory(), "locales.zz.txt");
-            File.WriteAllText(file, "Testish\n//A=commented\nA=b=c\n B=spaced\nC=1\nC=2\n");
+            File.WriteAllText(file, "Test-ish\n//A=commented\nA=b=c\n B=spaced\nC=1\nC=2\n");
             string announced = null;
             ResourcesMan.NewTranslationDelegate listener = lang => announced = lang;
             ResourcesMan.NewTranslationEvent += listener;
             try
             {
-                Assert.Contains("Testish-zz", ResourcesMan.GetAvailableTranslations());
+                Assert.Contains("Test-ish-zz", ResourcesMan.GetAvailableTranslations());
                 Assert.Contains("English-en", ResourcesMan.GetAvailableTranslations());
-                Assert.True(ResourcesMan.LoadTranslation("Testish-zz"));
-                Assert.Equal("Testish-zz", announced);
+                Assert.True(ResourcesMan.LoadTranslation("Test-ish-zz"));
+                Assert.Equal("Test-ish-zz", announced);
                 Assert.Equal("zz", ResourcesMan.CurrentLanguage);
                 Assert.Equal("b=c", ResourcesMan.GetResource("A"));
                 Assert.Equal("spaced", ResourcesMan.GetResource(" B"));
