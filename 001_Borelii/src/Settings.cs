@@ -26,8 +26,8 @@ namespace Borelii
         #region Export CSV
         public static string ExportCSV_LastPath
         {
-            // The default comes from CodeBase, which is a file URI rather than a plain path.
-            get { return GetValue("ExportCSV_LastPath", Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)); }
+            // The default is the program's folder.
+            get { return GetValue("ExportCSV_LastPath", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)); }
             set { SetValue("ExportCSV_LastPath", value.ToString()); }
         }
         public static string ExportCSV_Separator

@@ -386,6 +386,16 @@ namespace Borelii.Tests
             note.Text = "second";
             TestSupport.Call(note, "OnLeave", EventArgs.Empty);
             Assert.Equal("second", Reload().Pacient_PacientHodnoty[0].Poznamka);
+
+            // A patient whose note is DB-null, taken into the selection as with Ctrl+clicks, shows
+            // an empty note, not the previous patient's.
+            AddPatient("2", "Eva", "Adamova");
+            F<dataDataSet>("dataDataSet1").Pacient_PacientHodnoty[1]["Poznamka"] = DBNull.Value;
+            Select(0);
+            DataGridView grid = F<DataGridView>("dg_Pacienti");
+            grid.Rows[1].Selected = true;
+            grid.Rows[0].Selected = false;
+            Assert.Equal("", note.Text);
         }
 
         [Fact]
@@ -434,6 +444,10 @@ namespace Borelii.Tests
             Click("btnSolveIgM");
             Assert.Equal("", F<Label>("label_IgM_Poznamka").Text);
 
+            // A calibration whose deviation is DB-null still loads both curves.
+            dataDataSet.KalibraceRow calibration = Reload().Kalibrace[0];
+            calibration["Odchylka"] = DBNull.Value;
+            new KalibraceTableAdapter().Update(calibration);
             int id = form.CalibrationID;
             form.Close();
             Open(id);

@@ -148,6 +148,12 @@ namespace Borelii.Tests
             TestSupport.Call(curve, "chart1_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 250, 200, 0));
             paint();
             Assert.Equal(chart.ChartAreas[0].AxisX.PixelPositionToValue(250), chart.Series["C"].Points.Single().XValue, 6);
+
+            // On the logarithmic axis the click is read back through the axis as well.
+            TestSupport.Field<CheckBox>(curve, "chkLog10").Checked = true;
+            paint();
+            paint();
+            Assert.Equal(chart.ChartAreas[0].AxisX.PixelPositionToValue(250), chart.Series["C"].Points.Single().XValue, 6);
         }
 
         [Fact]

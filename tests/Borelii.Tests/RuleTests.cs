@@ -91,6 +91,10 @@ namespace Borelii.Tests
 
                 Settings.ExportCSV_Hlavicku = false;
                 Assert.StartsWith("'Adamova',", Write(data, calibration.ID_Kalibrace)[0]);
+
+                // A write error (a full target) reaches the caller instead of a cut-off file.
+                StreamWriter full = new StreamWriter(new MemoryStream(new byte[100])) { AutoFlush = true };
+                Assert.ThrowsAny<Exception>(() => TestSupport.Call(typeof(Export), "WriteToFile", full, data, calibration.ID_Kalibrace));
             }
             finally
             {

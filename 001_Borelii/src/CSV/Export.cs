@@ -41,8 +41,8 @@ namespace Borelii.CSV
                     // of the CSV could stay unwritten.
                     if (StreamWriter1 != null) StreamWriter1.Close(); StreamWriter1 = null;
                 }
-                // The folder is remembered even if writing rows ended early, because WriteToFile
-                // swallows its exceptions.
+                // The folder is remembered only when the rows were written; an error in WriteToFile
+                // goes on to the caller.
                 Settings.ExportCSV_LastPath = Path.GetDirectoryName(SaveFileDialog1.FileName);
                 Settings.Update();
             }
@@ -56,8 +56,7 @@ namespace Borelii.CSV
         /// <param name="ID">Kalibrace, jejiz data exportujeme!</param>
         private static void WriteToFile(StreamWriter sw, dataDataSet ds, int ID)
         {
-            // Any exception ends the export quietly, leaving a file cut off after the last row
-            // that was written.
+            // Any exception ends the export and goes on to the caller, which shows it.
             try
             {
                 // The header holds 26 columns in the same order as the fields built in toCSV;
@@ -115,6 +114,7 @@ namespace Borelii.CSV
             catch (Exception e)
             {
                 string s = e.Message;
+                throw;
             }
             finally
             {
@@ -173,8 +173,8 @@ namespace Borelii.CSV
 
             };
 
-            // Values are not escaped, so a separator or quote character inside a name stays in the
-            // field as it is.
+            // A quote character inside a value is doubled, so a quoted name keeps its separators
+            // and quotes inside its field.
             return string.Join(Settings.ExportCSV_Separator, row);
         }
 
@@ -202,7 +202,8 @@ namespace Borelii.CSV
         private static string FormatValue(string val)
         {
             if (string.IsNullOrEmpty(val)) return string.Empty;
-            return Settings.ExportCSV_Uvozovky + val + Settings.ExportCSV_Uvozovky;
+            string q = Settings.ExportCSV_Uvozovky;
+            return q + (q.Length == 0 ? val : val.Replace(q, q + q)) + q;
         }
 
         /// <summary>

@@ -276,7 +276,7 @@ namespace Borelii.Databaze
             public double Serum_IgM_A450 { get { return (double)this["Serum_IgM_A450"]; } set { this["Serum_IgM_A450"] = value; } }
             public bool Dilution_IgG { get { return (bool)this["Dilution_IgG"]; } set { this["Dilution_IgG"] = value; } }
             public bool Dilution_IgM { get { return (bool)this["Dilution_IgM"]; } set { this["Dilution_IgM"] = value; } }
-            public string Poznamka { get { return (string)this["Poznamka"]; } set { this["Poznamka"] = value; } }
+            public string Poznamka { get { return IsNull("Poznamka") ? "" : (string)this["Poznamka"]; } set { this["Poznamka"] = value; } }
             public string RC { get { return (string)this["RC"]; } set { this["RC"] = value; } }
             public string Jmeno { get { return (string)this["Jmeno"]; } set { this["Jmeno"] = value; } }
             public string Prijmeni { get { return (string)this["Prijmeni"]; } set { this["Prijmeni"] = value; } }

@@ -310,7 +310,7 @@ namespace Borelii.Kalibrace
                 points.Add(new PointF((float)row.X, (float)row.Y));
 
             ucKrivkaIgG.SourcePoints = points;
-            ucKrivkaIgG.Deviation = Convert.ToDouble(krow.Odchylka);
+            ucKrivkaIgG.Deviation = krow.IsOdchylkaNull() ? 0 : krow.Odchylka;
             ucKrivkaIgG.KoeficientMatrix = koeficients.Copy();
         }
 
@@ -331,7 +331,7 @@ namespace Borelii.Kalibrace
                 points.Add(new PointF((float)row.X, (float)row.Y));
 
             ucKrivkaIgM.SourcePoints = points;
-            ucKrivkaIgM.Deviation = Convert.ToDouble(krow.Odchylka);
+            ucKrivkaIgM.Deviation = krow.IsOdchylkaNull() ? 0 : krow.Odchylka;
             ucKrivkaIgM.KoeficientMatrix = koeficients.Copy();
         }
 
@@ -491,8 +491,7 @@ namespace Borelii.Kalibrace
             dataDataSet.Pacient_PacientHodnotyRow row = ((DataRowView)dg_Pacienti.SelectedRows[0].DataBoundItem).Row as dataDataSet.Pacient_PacientHodnotyRow;
             try
             {
-                // The note is read before the null check. Reading a DB-null note throws, and the
-                // empty catch keeps the previous text in the box.
+                // The note is read before the null check; a DB-null note reads as empty.
                 if (row.Poznamka != null)
                     textBoxPatientValues.Text = row.Poznamka;
             }
@@ -711,7 +710,7 @@ namespace Borelii.Kalibrace
                 if (krow == null)
                     return;
                 krow.Datum = dateTimePicker1.Value;
-                pacient_PacientHodnotyTableAdapter.Update(dataDataSet1);
+                kalibraceTableAdapter.Update(dataDataSet1);
             }
             catch (Exception ex)
             {
@@ -730,7 +729,7 @@ namespace Borelii.Kalibrace
                 if (krow == null)
                     return;
                 krow.Odchylka = Convert.ToInt32(numericUpDown1.Value);
-                pacient_PacientHodnotyTableAdapter.Update(dataDataSet1);
+                kalibraceTableAdapter.Update(dataDataSet1);
             }
             catch (Exception ex)
             {
@@ -936,7 +935,7 @@ namespace Borelii.Kalibrace
                 krivkyIgMHodnotyTableAdapter.Update(dataDataSet1);
 
                 ucKrivkaIgM.SourcePoints = new List<PointF>(points);
-                ucKrivkaIgM.Deviation = Convert.ToDouble(krow.Odchylka);
+                ucKrivkaIgM.Deviation = krow.IsOdchylkaNull() ? 0 : krow.Odchylka;
                 ucKrivkaIgM.KoeficientMatrix = koeficients.Copy();
             }
             catch (Exception ex)
@@ -1096,7 +1095,7 @@ namespace Borelii.Kalibrace
                 krivkyIgGHodnotyTableAdapter.Update(dataDataSet1);
 
                 ucKrivkaIgG.SourcePoints = new List<PointF>(points);
-                ucKrivkaIgG.Deviation = Convert.ToDouble(krow.Odchylka);
+                ucKrivkaIgG.Deviation = krow.IsOdchylkaNull() ? 0 : krow.Odchylka;
                 ucKrivkaIgG.KoeficientMatrix = koeficients.Copy();
             }
             catch (Exception ex)
@@ -1840,7 +1839,7 @@ namespace Borelii.Kalibrace
         }
 
         /// <summary>
-        /// Export errors are only logged; the user sees no message.
+        /// Export errors are logged and shown to the user.
         /// </summary>
         private void toolStripButtonReportToLIS_Click(object sender, EventArgs e)
         {
@@ -1851,6 +1850,7 @@ namespace Borelii.Kalibrace
             catch (Exception ex)
             {
                 Log.WriteException(ex);
+                MessageBox.Show(ex.Message, ex.Source);
             }
         }
 
@@ -1874,6 +1874,7 @@ namespace Borelii.Kalibrace
         {
             if (disposing && components != null)
                 components.Dispose();
+            ResourcesMan.NewTranslationEvent -= new ResourcesMan.NewTranslationDelegate(ResourcesMan_NewTranslationEvent);
             base.Dispose(disposing);
         }
 

@@ -139,9 +139,10 @@ namespace Borelii.Krivky {
         /// </summary>
         private void panel1_Paint(object sender, PaintEventArgs e) {
             try {
-                double d0 = koeficientMatrix.Array[0][0];
-                double d1 = koeficientMatrix.Array[1][0];
-                double d2 = koeficientMatrix.Array[2][0];
+                // With no matrix yet the curve is taken as zero, so the axes and points still show.
+                double d0 = koeficientMatrix != null ? koeficientMatrix.Array[0][0] : 0;
+                double d1 = koeficientMatrix != null ? koeficientMatrix.Array[1][0] : 0;
+                double d2 = koeficientMatrix != null ? koeficientMatrix.Array[2][0] : 0;
                 if (koeficientMatrix != null) {
                     e.Graphics.DrawString(FormatMatrix(koeficientMatrix),
                        this.Font, Brushes.Black, new PointF(0, 0));

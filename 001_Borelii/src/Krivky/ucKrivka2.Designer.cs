@@ -6,6 +6,7 @@ namespace Borelii.Krivky {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            Alvovik.Resources.ResourcesMan.NewTranslationEvent -= new Alvovik.Resources.ResourcesMan.NewTranslationDelegate(ResourcesMan_NewTranslationEvent);
             base.Dispose(disposing);
         }
 

@@ -212,16 +212,15 @@ namespace Borelii.Krivky {
             //готовим точку курсора
             if (pMouse != Point.Empty) {
                 try {
-                    if (logaritmic) {//B узла х далает все равно не верной если сделать на логарифмической шкале. 
+                    if (logaritmic) {
                         try {
                             // pixel in log
                             var logX = chart1.ChartAreas[0].AxisX.PixelPositionToValue(pMouse.X);
-                            // log
-                            var x = Math.Log10(pMouse.X);
+                            // The logarithmic axis converts the click back to an axis value.
+                            var x = logX;
                             var y = chart1.ChartAreas[0].AxisY.PixelPositionToValue(pMouse.Y);
-                            // The point is added only for a positive, non-NaN x. x here is Log10
-                            // of the click's pixel column, so columns 0 and 1 give -infinity and 0
-                            // and are dropped.
+                            // The point is added only for a positive, non-NaN x, the only values a
+                            // logarithmic axis can show.
                             if (!double.IsNaN(x) && x > 0) {
                                 chart1.Series["C"].Points.AddXY(x, y);
                             }
