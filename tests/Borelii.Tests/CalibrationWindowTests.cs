@@ -16,15 +16,15 @@ using Xunit;
 namespace Borelii.Tests
 {
     /// <summary>
-    /// The calibration window's jobs, run as a user runs them: a calibration on a fresh database,
+    /// The calibration window, used as a user uses it: a calibration on a fresh database,
     /// the window shown, boxes typed into and buttons clicked. The kit constants describe the
     /// concave curve y = -0.0001 x^2 + 0.03 x + 0.05 for cut-off 0.2-0.8 and PK 1-2.
     /// </summary>
-    public class CalibrationJobTests : IDisposable
+    public class CalibrationWindowTests : IDisposable
     {
         private Calibrations3 form;
 
-        public CalibrationJobTests()
+        public CalibrationWindowTests()
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             TestSupport.FreshDatabase();
