@@ -296,13 +296,11 @@ namespace Borelii.Kalibrace
         private void Update_Krivka_IgG()
         {
             GeneralMatrix koeficients = new GeneralMatrix(3, 1);
-            double r2 = 0d;
             foreach (dataDataSet.KrivkyIgGHodnotyRow row in krow.GetKrivkyIgGHodnotyRows())
             {
                 koeficients.Array[0][0] = row.X0;
                 koeficients.Array[1][0] = row.X1;
                 koeficients.Array[2][0] = row.X2;
-                r2 = row.R2;
             }
 
             List<PointF> points = new List<PointF>();
@@ -317,13 +315,11 @@ namespace Borelii.Kalibrace
         private void Update_Krivka_IgM()
         {
             GeneralMatrix koeficients = new GeneralMatrix(3, 1);
-            double r2 = 0d;
             foreach (dataDataSet.KrivkyIgMHodnotyRow row in krow.GetKrivkyIgMHodnotyRows())
             {
                 koeficients.Array[0][0] = row.X0;
                 koeficients.Array[1][0] = row.X1;
                 koeficients.Array[2][0] = row.X2;
-                r2 = row.R2;
             }
 
             List<PointF> points = new List<PointF>();
@@ -350,7 +346,7 @@ namespace Borelii.Kalibrace
         /// "not solved". Each row is saved as soon as it is added. The first patient already
         /// assigned stops the loop, and patients added before it stay saved.
         /// </summary>
-        private void button3_Click(object sender, EventArgs e)
+        private void btnAddPatient_Click(object sender, EventArgs e)
         {
             Patients patients = new Patients(true);
             try
@@ -402,7 +398,7 @@ namespace Borelii.Kalibrace
         /// patient who was never solved has no result row; the empty catch absorbs that, and the
         /// grid is still refreshed.
         /// </summary>
-        private void button4_Click(object sender, EventArgs e)
+        private void btnRemovePatient_Click(object sender, EventArgs e)
         {
             if (dg_Pacienti.SelectedRows.Count == 0)
                 return;
@@ -478,7 +474,7 @@ namespace Borelii.Kalibrace
         /// is selected, every panel is cleared. If no result row exists yet, only the result panel
         /// is cleared.
         /// </summary>
-        private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void ShowSelectedPatient(object sender, EventArgs e)
         {
             if (dg_Pacienti.SelectedRows.Count == 0)
             {
@@ -1183,7 +1179,7 @@ namespace Borelii.Kalibrace
                 return;
             dataDataSet.Pacient_PacientHodnotyRow row = ((DataRowView)dg_Pacienti.SelectedRows[0].DataBoundItem).Row as dataDataSet.Pacient_PacientHodnotyRow;
             SolveBorelii(row);
-            listBox1_SelectedIndexChanged(null, null);
+            ShowSelectedPatient(null, null);
             tabControlPatientValues.SelectTab(tabPagePatientResult);
         }
 
@@ -1556,7 +1552,7 @@ namespace Borelii.Kalibrace
                 dataDataSet.Pacient_PacientHodnotyRow row = ((DataRowView)gridRow.DataBoundItem).Row as dataDataSet.Pacient_PacientHodnotyRow;
                 SolveBorelii(row);
             }
-            listBox1_SelectedIndexChanged(null, null);
+            ShowSelectedPatient(null, null);
             tabControlPatientValues.SelectTab(tabPagePatientResult);
         }
 
@@ -1867,7 +1863,7 @@ namespace Borelii.Kalibrace
         /// </summary>
         private void dg_Pacienti_SelectionChanged(object sender, EventArgs e)
         {
-            listBox1_SelectedIndexChanged(null, null);
+            ShowSelectedPatient(null, null);
         }
 
         protected override void Dispose(bool disposing)
@@ -2299,11 +2295,11 @@ namespace Borelii.Kalibrace
             tbtnAdd.Image = Properties.Resources.NewCard;
             resources.ApplyResources(tbtnAdd, "tbtnAdd");
             tbtnAdd.Name = "tbtnAdd";
-            tbtnAdd.Click += new EventHandler(button3_Click);
+            tbtnAdd.Click += new EventHandler(btnAddPatient_Click);
             toolStripButton3.Image = Properties.Resources.delete;
             resources.ApplyResources(toolStripButton3, "toolStripButton3");
             toolStripButton3.Name = "toolStripButton3";
-            toolStripButton3.Click += new EventHandler(button4_Click);
+            toolStripButton3.Click += new EventHandler(btnRemovePatient_Click);
             toolStripButton2.Image = Properties.Resources.Print;
             resources.ApplyResources(toolStripButton2, "toolStripButton2");
             toolStripButton2.Name = "toolStripButton2";
