@@ -125,15 +125,12 @@ namespace Alvovik.Resources
                     if (split.Length < 2)
                         continue;
 
-                    fileName = split[1];
-
-                    if (fileName != key)
+                    if (split[1] != key)
                         continue;
 
-                    transDir = s;
                     try
                     {
-                        sr = new StreamReader(transDir, Encoding.UTF8);
+                        sr = new StreamReader(s, Encoding.UTF8);
                         langName = sr.ReadLine();
                         if (langName == null)
                             return false;

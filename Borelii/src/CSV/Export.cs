@@ -57,67 +57,55 @@ namespace Borelii.CSV
         private static void WriteToFile(StreamWriter sw, dataDataSet ds, int ID)
         {
             // Any exception ends the export and goes on to the caller, which shows it.
-            try
+            // The header holds 26 columns in the same order as the fields built in toCSV;
+            // adding or moving a column means changing both lists.
+            if (Settings.ExportCSV_Hlavicku)
             {
-                // The header holds 26 columns in the same order as the fields built in toCSV;
-                // adding or moving a column means changing both lists.
-                if (Settings.ExportCSV_Hlavicku)
-                {
-                    string[] header = new string[] { 
-                        Settings.ExportCSV_Uvozovky + "Patient" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Name" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Native No." + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Ward" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "CSF No." + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Serum No." + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Sample collection" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "mg/l CSF Albumin" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "mg/l CSF IgG" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "mg/l CSF IgM" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "g/l Serum Albumin" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "g/l Serum IgG" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "g/l Serum IgM" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Extinction CSFIgG" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Extinction CSF IgM" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Extinction Serum IgG" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Extinction Serum IgM" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Arbitrary units CSF IgG" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Arbitrary units CSF IgM" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Arbitrary units Serum IgG" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Arbitrary units Serum IgM" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "QAlb * 10-3" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "AI(IgG)" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Intrathecal synthesis IgG" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "AI(IgM)" + Settings.ExportCSV_Uvozovky,
-                        Settings.ExportCSV_Uvozovky + "Intrathecal synthesis IgM" + Settings.ExportCSV_Uvozovky
-                    };
+                string[] header = new string[] { 
+                    Settings.ExportCSV_Uvozovky + "Patient" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Name" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Native No." + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Ward" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "CSF No." + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Serum No." + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Sample collection" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "mg/l CSF Albumin" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "mg/l CSF IgG" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "mg/l CSF IgM" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "g/l Serum Albumin" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "g/l Serum IgG" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "g/l Serum IgM" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Extinction CSFIgG" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Extinction CSF IgM" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Extinction Serum IgG" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Extinction Serum IgM" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Arbitrary units CSF IgG" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Arbitrary units CSF IgM" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Arbitrary units Serum IgG" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Arbitrary units Serum IgM" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "QAlb * 10-3" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "AI(IgG)" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Intrathecal synthesis IgG" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "AI(IgM)" + Settings.ExportCSV_Uvozovky,
+                    Settings.ExportCSV_Uvozovky + "Intrathecal synthesis IgM" + Settings.ExportCSV_Uvozovky
+                };
 
-                    sw.WriteLine(string.Join(Settings.ExportCSV_Separator, header));
-                }
-
-                ReportFullOrderedTableAdapter rfot = new ReportFullOrderedTableAdapter();
-                // Rows come from the database in the order of the query, while the values are
-                // looked up in the in-memory dataset.
-                foreach (dataDataSet.ReportFullOrderedRow r in rfot.GetDataByKalibrace(ID).Rows)
-                {
-                    dataDataSet.Pacient_PacientHodnotyRow phrow = ds.Pacient_PacientHodnoty.FindByID_PacientID_Kalibrace(r.ID_Pacient, r.ID_Kalibrace);
-                    // Patients missing from the dataset, or without a result row, are skipped
-                    // instead of being written as empty lines.
-                    if (phrow == null) continue;
-                    dataDataSet.HodnotyVysledekRow hvrow = ds.HodnotyVysledek.FindByID_PacientID_Kalibrace(phrow.ID_Pacient, phrow.ID_Kalibrace);
-                    if (hvrow == null) continue;
-
-                    sw.WriteLine(toCSV(phrow, hvrow));
-
-                }
+                sw.WriteLine(string.Join(Settings.ExportCSV_Separator, header));
             }
-            catch (Exception e)
+
+            ReportFullOrderedTableAdapter rfot = new ReportFullOrderedTableAdapter();
+            // Rows come from the database in the order of the query, while the values are
+            // looked up in the in-memory dataset.
+            foreach (dataDataSet.ReportFullOrderedRow r in rfot.GetDataByKalibrace(ID).Rows)
             {
-                string s = e.Message;
-                throw;
-            }
-            finally
-            {
+                dataDataSet.Pacient_PacientHodnotyRow phrow = ds.Pacient_PacientHodnoty.FindByID_PacientID_Kalibrace(r.ID_Pacient, r.ID_Kalibrace);
+                // Patients missing from the dataset, or without a result row, are skipped
+                // instead of being written as empty lines.
+                if (phrow == null) continue;
+                dataDataSet.HodnotyVysledekRow hvrow = ds.HodnotyVysledek.FindByID_PacientID_Kalibrace(phrow.ID_Pacient, phrow.ID_Kalibrace);
+                if (hvrow == null) continue;
+
+                sw.WriteLine(toCSV(phrow, hvrow));
 
             }
         }

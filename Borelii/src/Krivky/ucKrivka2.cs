@@ -182,7 +182,7 @@ namespace Borelii.Krivky {
                 e.Graphics.DrawString(FormatMatrix(koeficientMatrix),
                         this.Font, Brushes.Black, new PointF(0, 0));
                 e.Graphics.DrawString("R^2= " + r2.ToString("0.0000"),
-                        this.Font, Brushes.Black, new PointF(0, (float)this.Font.Height));
+                        this.Font, Brushes.Black, new PointF(0, this.Font.Height));
             }
             
             chart1.Series["B"].Points.Clear();
@@ -214,10 +214,8 @@ namespace Borelii.Krivky {
                 try {
                     if (logaritmic) {
                         try {
-                            // pixel in log
-                            var logX = chart1.ChartAreas[0].AxisX.PixelPositionToValue(pMouse.X);
                             // The logarithmic axis converts the click back to an axis value.
-                            var x = logX;
+                            var x = chart1.ChartAreas[0].AxisX.PixelPositionToValue(pMouse.X);
                             var y = chart1.ChartAreas[0].AxisY.PixelPositionToValue(pMouse.Y);
                             // The point is added only for a positive, non-NaN x, the only values a
                             // logarithmic axis can show.
