@@ -8,7 +8,7 @@ using System.Security;
 namespace Borelii
 {
     /// <summary>
-    /// Micorsoft Config File
+    /// Microsoft Config File
     /// </summary>
     public class Settings
     {

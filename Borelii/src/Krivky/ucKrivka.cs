@@ -326,20 +326,20 @@ namespace Borelii.Krivky {
                 // point.
                 for (int i = 0; i < sourceGraph.Length; i++) {
                     try {
-                        float xXX = sourceGraph[i].X;
-                        float yYY = sourceGraph[i].Y;
-                        e.Graphics.DrawLine(Pens.DarkOliveGreen, xXX - tecka, yYY, xXX + tecka, yYY);
-                        e.Graphics.DrawLine(Pens.DarkOliveGreen, xXX, yYY - tecka, xXX, yYY + tecka);
+                        float x1 = sourceGraph[i].X;
+                        float y1 = sourceGraph[i].Y;
+                        e.Graphics.DrawLine(Pens.DarkOliveGreen, x1 - tecka, y1, x1 + tecka, y1);
+                        e.Graphics.DrawLine(Pens.DarkOliveGreen, x1, y1 - tecka, x1, y1 + tecka);
 
-                        xXX = sourceGraphError[i, 0].X;
-                        yYY = sourceGraphError[i, 0].Y;
-                        e.Graphics.DrawLine(Pens.DarkOliveGreen, xXX - puldilci, yYY, xXX + puldilci, yYY);
+                        x1 = sourceGraphError[i, 0].X;
+                        y1 = sourceGraphError[i, 0].Y;
+                        e.Graphics.DrawLine(Pens.DarkOliveGreen, x1 - puldilci, y1, x1 + puldilci, y1);
 
-                        var xXX2 = sourceGraphError[i, 1].X;
-                        var yYY2 = sourceGraphError[i, 1].Y;
-                        e.Graphics.DrawLine(Pens.DarkOliveGreen, xXX2 - puldilci, yYY2, xXX2 + puldilci, yYY2);
+                        var x2 = sourceGraphError[i, 1].X;
+                        var y2 = sourceGraphError[i, 1].Y;
+                        e.Graphics.DrawLine(Pens.DarkOliveGreen, x2 - puldilci, y2, x2 + puldilci, y2);
 
-                        e.Graphics.DrawLine(Pens.DarkOliveGreen, xXX, yYY, xXX2, yYY2);
+                        e.Graphics.DrawLine(Pens.DarkOliveGreen, x1, y1, x2, y2);
                     }
                     catch { }
                 }
@@ -374,8 +374,7 @@ namespace Borelii.Krivky {
                 }
 
             }
-            catch (Exception ex) {
-                string text = ex.Message;
+            catch {
             }
         }
         private void chkLog10_CheckedChanged(object sender, EventArgs e) {
