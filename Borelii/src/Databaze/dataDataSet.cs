@@ -232,7 +232,7 @@ namespace Borelii.Databaze
             internal KalibraceRow(DataRowBuilder rb) : base(rb) { }
             public int ID_Kalibrace { get { return (int)this["ID_Kalibrace"]; } set { this["ID_Kalibrace"] = value; } }
             public DateTime Datum { get { return (DateTime)this["Datum"]; } set { this["Datum"] = value; } }
-            public int Odchylka { get { return (int)this["Odchylka"]; } set { this["Odchylka"] = value; } }
+            public int Odchylka { get { return IsNull("Odchylka") ? 0 : (int)this["Odchylka"]; } set { this["Odchylka"] = value; } }
             public bool IsDatumNull() { return IsNull("Datum"); }
             public bool IsOdchylkaNull() { return IsNull("Odchylka"); }
             public KrivkyIgGRow[] GetKrivkyIgGRows() { return Array.ConvertAll(GetChildRows("FK_Kalibrace_KrivkyIgG"), r => (KrivkyIgGRow)r); }

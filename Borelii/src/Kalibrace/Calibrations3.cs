@@ -308,7 +308,7 @@ namespace Borelii.Kalibrace
                 points.Add(new PointF((float)row.X, (float)row.Y));
 
             ucKrivkaIgG.SourcePoints = points;
-            ucKrivkaIgG.Deviation = krow.IsOdchylkaNull() ? 0 : krow.Odchylka;
+            ucKrivkaIgG.Deviation = Convert.ToDouble(krow.Odchylka);
             ucKrivkaIgG.KoeficientMatrix = koeficients.Copy();
         }
 
@@ -327,7 +327,7 @@ namespace Borelii.Kalibrace
                 points.Add(new PointF((float)row.X, (float)row.Y));
 
             ucKrivkaIgM.SourcePoints = points;
-            ucKrivkaIgM.Deviation = krow.IsOdchylkaNull() ? 0 : krow.Odchylka;
+            ucKrivkaIgM.Deviation = Convert.ToDouble(krow.Odchylka);
             ucKrivkaIgM.KoeficientMatrix = koeficients.Copy();
         }
 
@@ -931,7 +931,7 @@ namespace Borelii.Kalibrace
                 krivkyIgMHodnotyTableAdapter.Update(dataDataSet1);
 
                 ucKrivkaIgM.SourcePoints = new List<PointF>(points);
-                ucKrivkaIgM.Deviation = krow.IsOdchylkaNull() ? 0 : krow.Odchylka;
+                ucKrivkaIgM.Deviation = Convert.ToDouble(krow.Odchylka);
                 ucKrivkaIgM.KoeficientMatrix = koeficients.Copy();
             }
             catch (Exception ex)
@@ -1091,7 +1091,7 @@ namespace Borelii.Kalibrace
                 krivkyIgGHodnotyTableAdapter.Update(dataDataSet1);
 
                 ucKrivkaIgG.SourcePoints = new List<PointF>(points);
-                ucKrivkaIgG.Deviation = krow.IsOdchylkaNull() ? 0 : krow.Odchylka;
+                ucKrivkaIgG.Deviation = Convert.ToDouble(krow.Odchylka);
                 ucKrivkaIgG.KoeficientMatrix = koeficients.Copy();
             }
             catch (Exception ex)
